@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameUI : MonoBehaviour {
+	public GameMode gameMode;
+	public bool gameStart, gameFinish;
+	public int lostCars;
+}
