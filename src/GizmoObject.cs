@@ -13,7 +13,7 @@ public class GizmoObject : MonoBehaviour {
 		Vector3 Direction = transform.TransformDirection(Vector3.forward) * 2;//your direction vector
 		Gizmos.DrawRay (transform.position, Direction);
 		
-		Matrix4x4 rotationMatrix = Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one * GSize);
+		Matrix4x4 rotationMatrix = Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one);
 		Gizmos.matrix = rotationMatrix;
 
 

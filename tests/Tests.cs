@@ -18,7 +18,7 @@ public class Tests : IDisposable {
 
 	[Fact]
 	public void Gizmo() {
-		var matrix = Matrix4x4.TRS(new Vector3(0, 0, 5), Quaternion.Euler(0, 90, 0), Vector3.one * 2);
+		var matrix = Matrix4x4.TRS(new Vector3(0, 0, 5), Quaternion.Euler(0, 90, 0), Vector3.one);
 		Assert.Equal(new[] { $"DrawRay {Color.white} (0, 0, 5) (2, 0, 0) matrix {Matrix4x4.identity}", $"DrawCube {Color.white} (0, 0, 0) (2, 2, 2) matrix {matrix}" }, Run("Cup")[..2]);
 	}
 
